@@ -1,0 +1,6 @@
+namespace Daldadex.Migrations
+{
+    public partial class DanhMucMigrations
+    {
+    }
+}
