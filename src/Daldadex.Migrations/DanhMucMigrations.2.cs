@@ -3,10 +3,10 @@ using ECM7.Migrator.Framework;
 
 namespace Daldadex.Migrations
 {
-	public class DanhMucMigrations
+	public partial class DanhMucMigrations
 	{
 		[Migration(1)]
-		public class CreateTables : Migration
+		public partial class CreateTables : Migration
 		{
 			public override void Apply()
 			{
@@ -533,15 +533,6 @@ namespace Daldadex.Migrations
 				);
 				Database.AddForeignKey("TBEXTROW_TBCHITIETROW_FK", "TB_EXTROW", "IDCHITIETROW", "TB_CHITIETROW", "IDCHITIETROW");
 				Database.AddForeignKey("TBEXTROW_DMCHITIET_FK", "TB_EXTROW", "IDCHITIET", "DM_CHITIET", "ID");
-
-				Database.AddTable("TB_HISTORYBACKUP",
-					new Column("ID", DbType.Guid, ColumnProperty.PrimaryKey),
-					new Column("USERNAME", DbType.String.WithSize(50), ColumnProperty.Null),
-					new Column("DUONGDAN", DbType.String.WithSize(500), ColumnProperty.Null),
-					new Column("TENFILE", DbType.String.WithSize(200), ColumnProperty.Null),
-					new Column("THOIGIAN", DbType.DateTime, ColumnProperty.Null),
-					new Column("LOAI", DbType.Boolean, ColumnProperty.Null)
-				);
 
 				Database.AddTable("TB_NGHIEPVU",
 					new Column("IDNGHIEPVU", DbType.Guid, ColumnProperty.PrimaryKey),

@@ -4,6 +4,7 @@ namespace Daldadex.Migrations
     using System.Reflection;
 
     using ECM7.Migrator.Framework;
+    using ForeignKeyConstraint = ECM7.Migrator.Framework.ForeignKeyConstraint;
 
 
     public partial class DanhMucMigrations

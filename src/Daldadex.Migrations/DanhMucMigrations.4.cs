@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using ECM7.Migrator.Framework;
-using System.Data.SqlClient;
-using System.Data.OleDb;
 using System.Reflection;
 using System.Data.Common;
 namespace Daldadex.Migrations

@@ -29,6 +29,9 @@ namespace Daldadex.Migrations
         }
         public static void CommandLine()
         {
+            string[] args = System.Environment.GetCommandLineArgs();
+            Configuration(ConfigurationManager.ConnectionStrings["Daldadex"].ConnectionString);
+            MigrateTo(args.Length > 1 ? long.Parse(args[1]) : 0);
         }
     }
 }

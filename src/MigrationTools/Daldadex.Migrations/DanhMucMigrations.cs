@@ -142,7 +142,7 @@ namespace Daldadex.Migrations
 
                 Database.ExecuteFromResource(assembly, "Daldadex.Migrations." + directory + ".REPORTS_THETSCD.sql");
                 Database.ExecuteFromResource(assembly, "Daldadex.Migrations." + directory + ".REPORTS_GIATRIHAOMONTSCD.sql");
-                Database.ExecuteFromResource(assembly, "Daldadex.Migrations." + directory + ". REPORTS_NGUYENGIAHAOMONTSCD.sql");
+                Database.ExecuteFromResource(assembly, "Daldadex.Migrations." + directory + ".REPORTS_NGUYENGIAHAOMONTSCD.sql");
                 Database.ExecuteFromResource(assembly, "Daldadex.Migrations." + directory + ".REPORTS_KHAUHAOTRONGKY.sql");
                 Database.ExecuteFromResource(assembly, "Daldadex.Migrations." + directory + ".REPORTS_BANGKETSCD_KH_TRONGKY.sql");
                 Database.ExecuteFromResource(assembly, "Daldadex.Migrations." + directory + ".REPORTS_BANGKETSCD_LUYKEKHAUHAO.sql");

@@ -7,7 +7,7 @@ namespace Daldadex.Migrations
     /// <summary>
     /// Scripts update
     /// </summary>
-    public class DanhMucMigrations
+    public partial class DanhMucMigrations
     {
         #region Ver 2.1
 
@@ -25,7 +25,6 @@ namespace Daldadex.Migrations
         {
             public override void Apply()
             {
-                Database.AddColumn("DM_HETHONGHINHANH", new Column("MALOAI", new ColumnType(System.Data.DbType.String, 100), ColumnProperty.Null));
                 Database.ExecuteNonQuery("INSERT INTO DMS_NHOMCHITIET(ID,MA,TEN) VALUES(CHAR_TO_UUID('534A10C4-188A-9F4B-8E48-2632809E7830'),'DANHSACHTAIKHOAN','Danh sách tài khoản')");
                 Database.ExecuteNonQuery("INSERT INTO DMS_NHOMCHITIET(ID,MA,TEN) VALUES(CHAR_TO_UUID('467EF1BA-D99E-4E45-A640-091A70F7081E'),'DANHSACHDONVITINH','Danh sách đơn vị tính')");
             }

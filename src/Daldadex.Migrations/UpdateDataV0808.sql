@@ -1,0 +1,3 @@
+/* Fills the two lists that migration 6 inserted. */
+UPDATE DMS_NHOMCHITIET SET TABLENAME = 'DM_TAIKHOAN', CAPTIONMA = 'Mã tài khoản', CAPTIONTEN = 'Tên tài khoản' WHERE MA = 'DANHSACHTAIKHOAN';
+UPDATE DMS_NHOMCHITIET SET TABLENAME = 'DM_DVT', CAPTIONMA = 'Mã đơn vị tính', CAPTIONTEN = 'Tên đơn vị tính' WHERE MA = 'DANHSACHDONVITINH';
