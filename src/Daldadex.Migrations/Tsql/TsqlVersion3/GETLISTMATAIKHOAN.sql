@@ -1,0 +1,19 @@
+SET TERM ^ ;
+/* Account codes of a comma-separated list: for each code of the list, the accounts whose code starts with it. */
+CREATE OR ALTER PROCEDURE GETLISTMATAIKHOAN (LIST VARCHAR(8000))
+RETURNS (MA VARCHAR(20))
+AS
+DECLARE VARIABLE P INTEGER;
+DECLARE VARIABLE TOKEN VARCHAR(20);
+BEGIN
+    LIST = REPLACE(LIST, ' ', '') || ',';
+    WHILE (LIST <> '') DO
+    BEGIN
+        P = POSITION(',' IN LIST);
+        TOKEN = SUBSTRING(LIST FROM 1 FOR P - 1);
+        LIST = SUBSTRING(LIST FROM P + 1);
+        IF (TOKEN <> '') THEN
+            FOR SELECT MA FROM DM_TAIKHOAN WHERE MA STARTING WITH :TOKEN ORDER BY MA INTO :MA DO SUSPEND;
+    END
+END^
+SET TERM ; ^
