@@ -336,7 +336,7 @@ namespace Daldadex.Migrations
 					new Column("XUATKHOAM", DbType.Decimal, ColumnProperty.Null),
 					new Column("TONKHO", DbType.Decimal, ColumnProperty.Null),
 					new Column("CHUKYKHAUHAO", DbType.String.WithSize(100), ColumnProperty.Null),
-					new Column("PHUONGPHAPKHAUHAO", DbType.Single.WithSize(100), ColumnProperty.Null),
+					new Column("PHUONGPHAPKHAUHAO", DbType.String.WithSize(100), ColumnProperty.Null),
 					new Column("THEODOIKHAUHAO", DbType.Decimal, ColumnProperty.Null),
 					new Column("HIENTHILUOI", DbType.Decimal, ColumnProperty.Null),
 					new Column("HIENTHIBAOCAO", DbType.Decimal, ColumnProperty.Null),

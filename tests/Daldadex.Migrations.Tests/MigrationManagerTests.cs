@@ -49,6 +49,8 @@ namespace Daldadex.Migrations.Tests
                 Assert.Equal("Sổ tài sản cố định", db.Scalar("SELECT TEN FROM DMS_CHUNGTUREPORT WHERE MA = 'ACB03R_2'"));
                 Assert.Equal("HETHONG", db.Scalar("SELECT MALOAI FROM DM_HETHONGHINHANH WHERE MA = 'ArgumentSystemNew'"));
                 Assert.Equal((short)1, db.Scalar("SELECT ISADMIN FROM TB_USER WHERE USERNAME = 'system'"));
+                db.Exec("INSERT INTO DM_DONVICHITIET (ID, PHUONGPHAPKHAUHAO) VALUES (@p0, 'Đường thẳng')", Guid.NewGuid());
+                Assert.Equal("Đường thẳng", db.Scalar("SELECT PHUONGPHAPKHAUHAO FROM DM_DONVICHITIET"));
 
                 var cash = Guid.NewGuid();
                 var capital = Guid.NewGuid();
