@@ -1,6 +1,0 @@
-namespace Daldadex.Migrations
-{
-    public partial class DanhMucMigrations
-    {
-    }
-}
