@@ -6,7 +6,7 @@ namespace Daldadex.Migrations
 	public partial class DanhMucMigrations
 	{
 		[Migration(1)]
-		public partial class CreateTables : Migration
+		public class CreateTables : Migration
 		{
 			public override void Apply()
 			{

@@ -6,11 +6,6 @@ namespace Daldadex.Migrations
 {
     public partial class DanhMucMigrations
     {
-        public partial class CreateTables : Migration
-        {
-
-        }
-
         [Migration(2)]
         public class InsertStoreV1 : Migration
         {
