@@ -177,7 +177,7 @@ namespace Daldadex.Migrations
         }
 
         [Migration(14)]
-        public class ExecuteProducreV1508 : Migration
+        public class ExecuteProcedureV1508 : Migration
         {
             public override void Apply()
             {

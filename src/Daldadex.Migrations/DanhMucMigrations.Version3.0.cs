@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Data.Common;
 namespace Daldadex.Migrations
 {
-    //Updae Version 3.0
+    //Update Version 3.0
     public partial class DanhMucMigrations
     {
         [Migration(26)]
