@@ -83,8 +83,7 @@ namespace ECM7.Migrator.Providers.Firebird
         public long[] AppliedMigrations()
         {
             BeginTransaction();
-            var exists = TableExists(VersionTable);
-            if (!exists)
+            if (!TableExists(VersionTable))
             {
                 ExecuteNonQuery("CREATE TABLE " + VersionTable + " (VERSION BIGINT NOT NULL PRIMARY KEY)");
             }

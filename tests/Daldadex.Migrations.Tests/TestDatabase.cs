@@ -12,7 +12,7 @@ namespace Daldadex.Migrations.Tests
     {
         public TestDatabase()
         {
-            ConnectionString = "DataSource=localhost;Database=" + "/tmp/daldadex-test-" + Guid.NewGuid().ToString("N") + ".fdb" + ";User=SYSDBA;Password=masterkey;Charset=UTF8";
+            ConnectionString = "DataSource=localhost;Database=/tmp/daldadex-test-" + Guid.NewGuid().ToString("N") + ".fdb;User=SYSDBA;Password=masterkey;Charset=UTF8";
             FbConnection.CreateDatabase(ConnectionString);
         }
 
